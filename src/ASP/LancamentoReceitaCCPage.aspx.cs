@@ -108,11 +108,11 @@ namespace PROJETO.DataPages {
         /// DatabaseName
         /// </summary>
         ///  <returns>
-        /// norlario
+        /// bririvik_castelo
         /// </returns>
         public override string DatabaseName {
             get {
-                return "norlario";
+                return "bririvik_castelo";
             }
         }
         
@@ -408,7 +408,7 @@ namespace PROJETO.DataPages {
         }
         
         public override void UpdateItemFromControl(PROJETO.DataProviders.GeneralDataProviderItem Item) {
-            if (((this.PageState != COMPONENTS.Data.FormStateEnum.Browse) 
+            if (((this.PageState != COMPONENTS.Data.FormStateEnum.Normal) 
                         && (this.IsPostBack == true))) {
                 Item.SetFieldValue(Item["LANC_DESCRICAO"], this.RadTextBox1.Text, false);
                 Item.SetFieldValue(Item["GC_ID"], this.GC_ID.SelectedValue);
@@ -437,7 +437,7 @@ namespace PROJETO.DataPages {
         
         public override PROJETO.DataProviders.GeneralDataProviderItem LoadItemFromControl(bool EnableValidation) {
             PROJETO.DataProviders.GeneralDataProviderItem var = this.PageProvider.GetDataProviderItem(this.DataProvider);
-            if ((this.PageState != COMPONENTS.Data.FormStateEnum.Browse)) {
+            if ((this.PageState != COMPONENTS.Data.FormStateEnum.Normal)) {
                 var.SetFieldValue(var["LANC_DESCRICAO"], this.RadTextBox1.Text, false);
                 var.SetFieldValue(var["GC_ID"], this.GC_ID.SelectedValue);
                 var.SetFieldValue(var["CAT_ID"], this.ComboBox1.SelectedValue);
@@ -461,11 +461,11 @@ namespace PROJETO.DataPages {
                 var.SetFieldValue(var["tipo_ofertante"], this.RadCheckBox2.Checked);
             }
             else {
-                var = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, PROJETO.DataProviders.FormPositioningEnum.GoToCurrent);
+                var = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, PROJETO.DataProviders.FormPositioningEnum.Current);
             }
             if ((EnableValidation == true)) {
                 this.InitializeAlias(var);
-                if ((this.PageState == COMPONENTS.Data.FormStateEnum.InsertState)) {
+                if ((this.PageState == COMPONENTS.Data.FormStateEnum.Insert)) {
                     this.FillAuxiliarTables();
                 }
                 this.PageProvider.Validate(var);
@@ -585,7 +585,7 @@ namespace PROJETO.DataPages {
                 this.RadCheckBox2.Checked = false;
             }
             if (((this.PageInsert == false) 
-                        && (this.PageState == COMPONENTS.Data.FormStateEnum.Browse))) {
+                        && (this.PageState == COMPONENTS.Data.FormStateEnum.Normal))) {
                 this.DisableEnableContros(false);
             }
             else {
@@ -1314,7 +1314,7 @@ namespace PROJETO.DataPages {
             bool success1 = true;
             Exception MSG;
             try {
-                if (((this.PageState == COMPONENTS.Data.FormStateEnum.InsertState) 
+                if (((this.PageState == COMPONENTS.Data.FormStateEnum.Insert) 
                             && global::PROJETO.ServerValidation.CheckNotEmpty(this.id_membroField))) {
                     success1 = global::EmailComprovanteContribuicaoSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue().ToString(), this.LANC_DATAField.ToString(), this.id_membroField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField.ToString(), "Contribuição");
                 }
@@ -1326,7 +1326,7 @@ namespace PROJETO.DataPages {
             }
             bool success2 = true;
             try {
-                if ((this.PageState != COMPONENTS.Data.FormStateEnum.InsertState)) {
+                if ((this.PageState != COMPONENTS.Data.FormStateEnum.Insert)) {
                     success2 = global::EmailComprovanteContribuicaoSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue().ToString(), this.LANC_DATAField.ToString(), this.id_membroField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField.ToString(), "Contribuição - Atualização");
                 }
             }
@@ -1337,7 +1337,7 @@ namespace PROJETO.DataPages {
             }
             bool success3 = true;
             try {
-                if ((this.PageState == COMPONENTS.Data.FormStateEnum.InsertState)) {
+                if ((this.PageState == COMPONENTS.Data.FormStateEnum.Insert)) {
                     success3 = global::EmailComprovanteCorrentistaSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue().ToString(), this.LANC_DATAField.ToString(), this.COR_IDField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField.ToString(), "Contribuição");
                 }
             }
@@ -1348,7 +1348,7 @@ namespace PROJETO.DataPages {
             }
             bool success4 = true;
             try {
-                if ((this.PageState != COMPONENTS.Data.FormStateEnum.InsertState)) {
+                if ((this.PageState != COMPONENTS.Data.FormStateEnum.Insert)) {
                     success4 = global::EmailComprovanteCorrentistaSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue().ToString(), this.LANC_DATAField.ToString(), this.COR_IDField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField.ToString(), "Contribuição - Atualização");
                 }
             }
@@ -1776,7 +1776,7 @@ namespace PROJETO.DataPages {
             else {
                 grid.DataSource = null;
                 grid.Rebind();
-                this.PageShow(PROJETO.DataProviders.FormPositioningEnum.GoToCurrent, true, false, false);
+                this.PageShow(PROJETO.DataProviders.FormPositioningEnum.Current, true, false, false);
             }
         }
         
@@ -1790,7 +1790,7 @@ namespace PROJETO.DataPages {
                 e.Canceled = true;
                 this.PageErrors.Add(this.GetGridProvider(grid).PageErrors);
             }
-            else this.PageShow(PROJETO.DataProviders.FormPositioningEnum.GoToCurrent, true, false, false);
+            else this.PageShow(PROJETO.DataProviders.FormPositioningEnum.Current, true, false, false);
         }
         
         protected void Grid_DeleteCommand(object source, Telerik.Web.UI.GridCommandEventArgs e) {
@@ -1800,7 +1800,7 @@ namespace PROJETO.DataPages {
                 e.Canceled = true;
                 this.PageErrors.Add(this.GetGridProvider(grid).PageErrors);
             }
-            else this.PageShow(PROJETO.DataProviders.FormPositioningEnum.GoToCurrent, true, false, false);
+            else this.PageShow(PROJETO.DataProviders.FormPositioningEnum.Current, true, false, false);
         }
 
         public override void DeleteChildItens() {
@@ -1867,14 +1867,14 @@ namespace PROJETO.DataPages {
                         if (((this.GetGridProvider(Grid).DataProvider.FiltroAtual != null) 
                                     && (this.GetGridProvider(Grid).DataProvider.FiltroAtual.Trim().Length > 0))) {
                             this.GetGridProvider(Grid).DataProvider.FiltroAtual = "(" + this.GetGridProvider(Grid).DataProvider.FiltroAtual + ") AND ((("
-                                        + this.Dao.PoeColAspas("anoReferencia") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.norlario.TB_MES_REFERENCIA.anoReferencia.ToString(), COMPONENTS.Data.FieldType.Int32, true) + " ) and "
-                                        + this.Dao.PoeColAspas("mesReferencia") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.norlario.TB_MES_REFERENCIA.mesReferencia.ToString(), COMPONENTS.Data.FieldType.Int32, true) + " ) and "
+                                        + this.Dao.PoeColAspas("anoReferencia") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.anoReferencia.ToString(), COMPONENTS.Data.FieldType.Int32, true) + " ) and "
+                                        + this.Dao.PoeColAspas("mesReferencia") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.mesReferencia.ToString(), COMPONENTS.Data.FieldType.Int32, true) + " ) and "
                                         + this.Dao.PoeColAspas("CC_ID") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.LoggedObsUser.ToString(), COMPONENTS.Data.FieldType.Int32, true) + ")";
                         }
                         else {
                             this.GetGridProvider(Grid).DataProvider.FiltroAtual = "(("
-                                        + this.Dao.PoeColAspas("anoReferencia") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.norlario.TB_MES_REFERENCIA.anoReferencia.ToString(), COMPONENTS.Data.FieldType.Int32, true) + " ) and "
-                                        + this.Dao.PoeColAspas("mesReferencia") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.norlario.TB_MES_REFERENCIA.mesReferencia.ToString(), COMPONENTS.Data.FieldType.Int32, true) + " ) and "
+                                        + this.Dao.PoeColAspas("anoReferencia") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.anoReferencia.ToString(), COMPONENTS.Data.FieldType.Int32, true) + " ) and "
+                                        + this.Dao.PoeColAspas("mesReferencia") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.mesReferencia.ToString(), COMPONENTS.Data.FieldType.Int32, true) + " ) and "
                                         + this.Dao.PoeColAspas("CC_ID") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.LoggedObsUser.ToString(), COMPONENTS.Data.FieldType.Int32, true);
                         }
                     }

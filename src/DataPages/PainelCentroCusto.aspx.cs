@@ -35,7 +35,7 @@ namespace PROJETO.DataPages {
         /// </summary>
         public override string DatabaseName {
             get {
-                return "norlario";
+                return "bririvik_castelo";
             }
         }
         
@@ -132,7 +132,7 @@ namespace PROJETO.DataPages {
             		this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "1 = 2";
             	} else {
             		try {
-            				this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "(("+Dao.PoeColAspas("CC_ID")+" = "+Dao.ToSql(PROJETO.EnvironmentVariable.LoggedObsUser.ToString(), COMPONENTS.Data.FieldType.LongInteger, true)+" ) and "+Dao.PoeColAspas("anoReferencia")+" = "+Dao.ToSql(PROJETO.EnvironmentVariable.norlario.TB_MES_REFERENCIA.anoReferencia.ToString(), COMPONENTS.Data.FieldType.Integer, true)+" ) and "+Dao.PoeColAspas("mesReferencia")+" = "+Dao.ToSql(PROJETO.EnvironmentVariable.norlario.TB_MES_REFERENCIA.mesReferencia.ToString(), COMPONENTS.Data.FieldType.LongInteger, true)+"";						
+            				this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "(("+Dao.PoeColAspas("CC_ID")+" = "+Dao.ToSql(PROJETO.EnvironmentVariable.LoggedObsUser.ToString(), COMPONENTS.Data.FieldType.Int64, true)+" ) and "+Dao.PoeColAspas("anoReferencia")+" = "+Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.anoReferencia.ToString(), COMPONENTS.Data.FieldType.Int32, true)+" ) and "+Dao.PoeColAspas("mesReferencia")+" = "+Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.mesReferencia.ToString(), COMPONENTS.Data.FieldType.Int64, true)+"";						
             		} catch { ;
             				this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "1 = 2";
             		}
@@ -205,7 +205,7 @@ namespace PROJETO.DataPages {
         public override PROJETO.DataProviders.GeneralDataProviderItem LoadItemFromControl(bool EnableValidation) { 
             PROJETO.DataProviders.GeneralDataProviderItem Item = this.PageProvider.GetDataProviderItem(this.DataProvider);
             if (this.PageState == FormStateEnum.Normal) {
-                Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, PROJETO.DataProviders.FormPositioningEnum.CurrentItem);
+                Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, PROJETO.DataProviders.FormPositioningEnum.Current);
             }
             if (EnableValidation) {
                 // Save Page Content in Item Object
@@ -442,7 +442,7 @@ namespace PROJETO.DataPages {
                 int IndexListSource = ("$" + PostBackControl).IndexOf("$Repeater1$");
                 if ((IndexListSource != -1)) {
                     if (ShowDataWasReady) {
-                        this.PageShow(PROJETO.DataProviders.FormPositioningEnum.CurrentItem);
+                        this.PageShow(PROJETO.DataProviders.FormPositioningEnum.Current);
                         ShowDataWasReady = false;
                     }
                     string PathName = PostBackControl.Substring(0, NameLength);

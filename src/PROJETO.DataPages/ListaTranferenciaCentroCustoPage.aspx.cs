@@ -13,8 +13,6 @@ using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using System.Linq;
 
-using Telerik.Web;
-using Telerik.Web.Data;
 using Telerik.Web.UI;
 
 
@@ -37,7 +35,7 @@ namespace PROJETO.DataPages
 
         public override string DatabaseName
         {
-            get { return "norlario"; }
+            get { return "bririvik_castelo"; }
         }
 
         public override string PageName
@@ -167,7 +165,7 @@ namespace PROJETO.DataPages
         //<snippet11>
         public override void UpdateItemFromControl(GeneralDataProviderItem Item)
         {
-            if (PageState != FormStateEnum.Search && this.IsPostBack)
+            if (PageState != FormStateEnum.Normal && this.IsPostBack)
             {
             }
             InitializeAlias(Item);
@@ -178,7 +176,7 @@ namespace PROJETO.DataPages
         public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation)
         {
             GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(this.DataProvider);
-            if (PageState != FormStateEnum.Search)
+            if (PageState != FormStateEnum.Normal)
             {
             }
             else
@@ -226,7 +224,7 @@ namespace PROJETO.DataPages
             if (ShouldClearFields)
             {
             }
-            if (!this.PageInsert && this.PageState == FormStateEnum.Search)
+            if (!this.PageInsert && this.PageState == FormStateEnum.Normal)
                 this.DisableEnableContros(false);
             else
                 this.DisableEnableContros(true);
@@ -743,7 +741,7 @@ namespace PROJETO.DataPages
                     else
                         values[str_key] = dataItem.GetDataKeyValue(str_key);
                     FieldBase field = provider.DataProvider.GetFieldByName(SelectValues, str_key);
-                    FieldType fieldType = (field != null) ? field.FieldType : FieldType.Char;
+                    FieldType fieldType = (field != null) ? field.FieldType : FieldType.String;
                     if (provider.DataProvider.Item.GetFieldAliasByFieldName(str_key) != "")
                         str_filtro += String.Format("{0} = {1} AND ", Dao.PoeColAspas(str_key), Dao.ToSql(values[provider.DataProvider.Item.GetFieldAliasByFieldName(str_key)].ToString(), fieldType));
                     else
@@ -1042,15 +1040,15 @@ namespace PROJETO.DataPages
                             if (GetGridProvider(Grid).DataProvider.FiltroAtual != null && GetGridProvider(Grid).DataProvider.FiltroAtual.Trim().Length > 0)
                             {
                                 GetGridProvider(Grid).DataProvider.FiltroAtual = "(" + GetGridProvider(Grid).DataProvider.FiltroAtual + ") AND ((" +
-                                        Dao.PoeColAspas("TF_CC_ORIGEM") + " = " + Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Numeric, true) + " " + 
-                                        ") and " + Dao.PoeColAspas("TF_CC_DESTINO") + " = " + Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Numeric, true) + ")";
+                                        Dao.PoeColAspas("TF_CC_ORIGEM") + " = " + Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Decimal, true) + " " + 
+                                        ") and " + Dao.PoeColAspas("TF_CC_DESTINO") + " = " + Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Decimal, true) + ")";
                             }
                             else
                             {
                                 GetGridProvider(Grid).DataProvider.FiltroAtual = "(" + Dao.PoeColAspas("TF_CC_ORIGEM") + " = " +
-                                    Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Numeric, true) + " " +
+                                    Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Decimal, true) + " " +
                                     ") and " + Dao.PoeColAspas("TF_CC_DESTINO") + " = " +
-                                    Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Numeric, true);
+                                    Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Decimal, true);
                             }
                         }
                         catch

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.Security;
 using System.Data.OleDb;
 using System.Web.UI;
-using PROJETO.BusinessRules;
 using PROJETO.DataProviders;
 using System.Globalization;
 using PROJETO;
@@ -151,7 +150,7 @@ namespace PROJETO.DataPages
 
 		public override void UpdateItemFromControl(GeneralDataProviderItem Item)
 		{
-			if (PageState != FormStateEnum.NORMAL && IsPostBack)
+			if (PageState != FormStateEnum.Normal && IsPostBack)
 			{
 			}
 
@@ -162,18 +161,18 @@ namespace PROJETO.DataPages
 		{
 			GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(this.DataProvider);
 
-			if (PageState != FormStateEnum.NORMAL)
+			if (PageState != FormStateEnum.Normal)
 			{
 			}
 			else
 			{
-				Item = PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.CurrentPosition);
+				Item = PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.Current);
 			}
 
 			if (EnableValidation)
 			{
 				InitializeAlias(Item);
-				if (PageState == FormStateEnum.INSERTING)
+				if (PageState == FormStateEnum.Insert)
 				{
 					FillAuxiliarTables();
 				}
@@ -210,7 +209,7 @@ namespace PROJETO.DataPages
 			{
 			}
 			
-			if (!PageInsert && PageState == FormStateEnum.NORMAL)
+			if (!PageInsert && PageState == FormStateEnum.Normal)
 				DisableEnableContros(false);
 			else
 				DisableEnableContros(true);

@@ -219,7 +219,7 @@ namespace PROJETO.DataPages
             }
             else
             {
-                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.CURRENT);
+                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
             }
             if (EnableValidation)
             {

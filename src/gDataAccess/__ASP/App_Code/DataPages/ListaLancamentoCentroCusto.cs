@@ -82,7 +82,7 @@ namespace PROJETO.DataPages
 
         protected HtmlGenericControl LayoutContainer1;
 
-        protected PROJETO.Header gvLayoutHeader;
+        protected PROJETO.Header_Secretaria gvLayoutHeader;
 
         protected PROJETO.Sidebar_Centro_de_Custo gvLayoutSidebar;
 
@@ -245,7 +245,7 @@ namespace PROJETO.DataPages
 
         public override void UpdateItemFromControl(GeneralDataProviderItem Item)
         {               
-            if (PageState != FormStateEnum.Insert && IsPostBack)
+            if (PageState != FormStateEnum.Normal && IsPostBack)
             {
             
             }
@@ -258,12 +258,12 @@ namespace PROJETO.DataPages
         {
 
 			GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
-            if (PageState != FormStateEnum.Insert)
+            if (PageState != FormStateEnum.Normal)
             {
 			}
 			else
 			{
-                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.ptAbsolute);
+                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
 
             }
 
@@ -271,7 +271,7 @@ namespace PROJETO.DataPages
 			{
 			    InitializeAlias(Item);
                 
-                if (PageState == FormStateEnum.Update)
+                if (PageState == FormStateEnum.Insert)
                 {
                     FillAuxiliarTables();
                 }
@@ -305,7 +305,7 @@ namespace PROJETO.DataPages
             
             }
             
-            if (!PageInsert && PageState == FormStateEnum.Insert)
+            if (!PageInsert && PageState == FormStateEnum.Normal)
                 DisableEnableContros(false);
             else
                 DisableEnableContros(true);
@@ -1034,7 +1034,7 @@ namespace PROJETO.DataPages
                     {
                         if (Provider.DataProvider.Item.GetFieldAliasByFieldName(Key) != "") DataKeyValues[Provider.DataProvider.Item.GetFieldAliasByFieldName(Key)] = ItemChecked.GetDataKeyValue(Key); else DataKeyValues[Key] = ItemChecked.GetDataKeyValue(Key);
                         FieldBase Field = Provider.DataProvider.GetFieldByName(Fields, Key);
-                        FieldType Type = Field != null ? Field.FieldType : FieldType.ftString;
+                        FieldType Type = Field != null ? Field.FieldType : FieldType.String;
 
                         if (Provider.DataProvider.Item.GetFieldAliasByFieldName(Key) != "") Filtros += $"{Dao.PoeColAspas(Key)} = {Dao.ToSql(DataKeyValues[Provider.DataProvider.Item.GetFieldAliasByFieldName(Key)].ToString(), Type)} AND "; else Filtros += $"{Dao.PoeColAspas(Key)} = {Dao.ToSql(DataKeyValues[Key].ToString(), Type)} AND ";
                     }
@@ -1217,7 +1217,7 @@ namespace PROJETO.DataPages
             {
                 Grid.DataSource = null;
                 Grid.Rebind();
-                PageShow(FormPositioningEnum.ptAbsolute, true);
+                PageShow(FormPositioningEnum.Current, true);
             }
         }
 
@@ -1236,7 +1236,7 @@ namespace PROJETO.DataPages
                 PageErrors.Add(GetGridProvider(Grid).PageErrors);
             }
             else
-                PageShow(FormPositioningEnum.ptAbsolute, true);
+                PageShow(FormPositioningEnum.Current, true);
         }
 
         protected void Grid_DeleteCommand(object source, GridCommandEventArgs e)
@@ -1250,7 +1250,7 @@ namespace PROJETO.DataPages
                 PageErrors.Add(GetGridProvider(Grid).PageErrors);
             }
             else
-                PageShow(FormPositioningEnum.ptAbsolute, true);
+                PageShow(FormPositioningEnum.Current, true);
         }
 
         public override void DeleteChildItens()
@@ -1331,11 +1331,11 @@ namespace PROJETO.DataPages
                     {
                         if ((GetGridProvider(Grid).DataProvider.FiltroAtual != null) && GetGridProvider(Grid).DataProvider.FiltroAtual.Trim().Length > 0)
                         {
-                            GetGridProvider(Grid).DataProvider.FiltroAtual = $"({GetGridProvider(Grid).DataProvider.FiltroAtual}) AND ((({Dao.PoeColAspas("CC_ID")} = {Dao.ToSql(PROJETO.EnvironmentVariable.LoggedObsUser.ToString(), FieldType.ftInteger, true)} ) and {Dao.PoeColAspas("anoReferencia")} = {Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.anoReferencia.ToString(), FieldType.ftInteger, true)} ) and {Dao.PoeColAspas("mesReferencia")} = {Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.mesReferencia.ToString(), FieldType.ftInteger, true)})";
+                            GetGridProvider(Grid).DataProvider.FiltroAtual = $"({GetGridProvider(Grid).DataProvider.FiltroAtual}) AND ((({Dao.PoeColAspas("CC_ID")} = {Dao.ToSql(PROJETO.EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Int32, true)} ) and {Dao.PoeColAspas("anoReferencia")} = {Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.anoReferencia.ToString(), FieldType.Int32, true)} ) and {Dao.PoeColAspas("mesReferencia")} = {Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.mesReferencia.ToString(), FieldType.Int32, true)})";
                         }
                         else
                         {
-                            GetGridProvider(Grid).DataProvider.FiltroAtual = $"(({Dao.PoeColAspas("CC_ID")} = {Dao.ToSql(PROJETO.EnvironmentVariable.LoggedObsUser.ToString(), FieldType.ftInteger, true)} ) and {Dao.PoeColAspas("anoReferencia")} = {Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.anoReferencia.ToString(), FieldType.ftInteger, true)} ) and {Dao.PoeColAspas("mesReferencia")} = {Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.mesReferencia.ToString(), FieldType.ftInteger, true)}";
+                            GetGridProvider(Grid).DataProvider.FiltroAtual = $"(({Dao.PoeColAspas("CC_ID")} = {Dao.ToSql(PROJETO.EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Int32, true)} ) and {Dao.PoeColAspas("anoReferencia")} = {Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.anoReferencia.ToString(), FieldType.Int32, true)} ) and {Dao.PoeColAspas("mesReferencia")} = {Dao.ToSql(PROJETO.EnvironmentVariable.bririvik_castelo.TB_MES_REFERENCIA.mesReferencia.ToString(), FieldType.Int32, true)}";
                         }
                     }
                     catch

@@ -1,0 +1,26 @@
+<%@ Page Language="C#" AutoEventWireup="false" Inherits="PROJETO.DataPages.CCRelatoriosPage" %>
+<%@ Register TagPrefix="uc" TagName="Header" Src="~/Controls/Header_Secretaria.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Sidebar" Src="~/Controls/Sidebar_Centro_de_Custo.ascx" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta charset="utf-8" />
+    <title>Relatórios - Centro de Custo</title>
+    <link rel="stylesheet" href="../../Styles/Projeto.css" />
+    <script type="text/javascript" src="../../Scripts/Projeto.js"></script>
+</head>
+<body>
+<form id="Form1" runat="server">
+<uc:Header ID="gvLayoutHeader" runat="server" />
+<div class="layout">
+<uc:Sidebar ID="gvLayoutSidebar" runat="server" />
+<div class="conteudo">
+<telerik:RadAjaxPanel ID="MainAjaxPanel" runat="server">
+    <h1><telerik:RadLabel ID="Label1" runat="server" Text="Relatórios" /></h1>
+    <asp:HyperLink ID="HyperLink1" runat="server" NavigateUrl="~/Finaneiro/CentroCusto/Pasta/CCAbrirRelatorioPage.aspx?ParamRel=1" Text="Lançamentos do mês" />
+</telerik:RadAjaxPanel>
+</div>
+</div>
+</form>
+</body>
+</html>
