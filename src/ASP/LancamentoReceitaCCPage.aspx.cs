@@ -347,6 +347,9 @@ namespace PROJETO.DataPages {
             }
             catch (System.Exception ) {
             }
+            if ((string.IsNullOrEmpty(this.ParamData) == true)) {
+                this.ParamData = null;
+            }
             this.ParamDesc = System.Web.HttpContext.Current.Request.QueryString["ParamDesc"];
             try {
                 if ((string.IsNullOrEmpty(this.ParamDesc) == true)) {

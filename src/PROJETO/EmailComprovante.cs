@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Globalization;
+using System.Net.Configuration;
 using System.Net.Mail;
 using COMPONENTS.Data;
 
@@ -25,7 +26,7 @@ public static class EmailComprovanteContribuicaoSendEmail
     }
 
     /// <summary>
-    /// Envia o comprovante ao destinatário (nome, e-mail) da primeira linha, pelo SMTP configurado no web.config.
+    /// Envia o comprovante ao destinatário (nome, e-mail) da primeira linha, pelo mailSettings do web.config.
     /// </summary>
     internal static bool SendReceipt(DataTable Destinatario, string Categoria, string Data, string Valor, string FormaPagamento, string Assunto)
     {
@@ -42,7 +43,10 @@ public static class EmailComprovanteContribuicaoSendEmail
                 + "Data: " + Data + "\n"
                 + "Valor: R$ " + PROJETO.Mask.ApplyMask(Valor, "99999999,99", "NUMBER") + "\n"
                 + "Forma de pagamento: " + FormaPagamento + "\n";
-            new SmtpClient().Send(Message);
+            // O SmtpClient do Mono não lê deliveryMethod do web.config: a seção é aplicada aqui.
+            SmtpSection Settings = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+            Message.From = new MailAddress(Settings.From);
+            new SmtpClient { DeliveryMethod = Settings.DeliveryMethod, PickupDirectoryLocation = Settings.SpecifiedPickupDirectory.PickupDirectoryLocation }.Send(Message);
         }
         return true;
     }

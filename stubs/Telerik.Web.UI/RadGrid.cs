@@ -294,7 +294,7 @@ namespace Telerik.Web.UI
         }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
-        public GridColumnCollection Columns { get; private set; }
+        public GridColumnCollection Columns { get; set; }
 
         [TypeConverter(typeof(StringArrayConverter))]
         public string[] DataKeyNames { get; set; }
@@ -320,7 +320,7 @@ namespace Telerik.Web.UI
         private bool Bound;
         private bool RebindRequested;
 
-        public RadGrid()
+        public RadGrid() : base(HtmlTextWriterTag.Div)
         {
             MasterTableView = new GridTableView();
             FilterMenu = new GridFilterMenu();
@@ -329,7 +329,7 @@ namespace Telerik.Web.UI
         }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
-        public GridTableView MasterTableView { get; private set; }
+        public GridTableView MasterTableView { get; set; }
 
         public GridFilterMenu FilterMenu { get; private set; }
         public GridExportSettings ExportSettings { get; private set; }
