@@ -1,3 +1,4 @@
+// As páginas citam FormStateEnum sem um using de COMPONENTS.Data.
 global using COMPONENTS.Data;
 using System;
 using System.Collections;
@@ -135,7 +136,8 @@ namespace PROJETO.DataPages
             if (ErrorLabel != null) ErrorLabel.Text = "";
             if (!IsPostBack)
             {
-                if (PageInsert && DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current) == null)
+                GeneralDataProviderItem Item = DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
+                if (Item == null && PageInsert)
                 {
                     PageState = FormStateEnum.Insert;
                     ClearFields(true);
@@ -145,7 +147,7 @@ namespace PROJETO.DataPages
                 {
                     PageState = FormStateEnum.Normal;
                     PageShow(FormPositioningEnum.Current);
-                    if (OpenInEditMode && DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current) != null) PageEdit();
+                    if (Item != null && OpenInEditMode) PageEdit();
                 }
             }
             else
