@@ -181,7 +181,6 @@ namespace Telerik.Web.UI
 
         public GridTableView OwnerTableView { get; internal set; }
         public int ItemIndex { get; internal set; }
-        public object DataItem { get; internal set; }
         public bool Expanded { get; set; }
 
         public bool IsInEditMode
@@ -341,7 +340,6 @@ namespace Telerik.Web.UI
         public bool ShowFooter { get; set; }
         public bool ShowStatusBar { get; set; }
         public object DataSource { get; set; }
-        public string NoRecordsText { get; set; }
 
         public event GridNeedDataSourceEventHandler NeedDataSource;
         public event GridCommandEventHandler ItemCommand;
@@ -380,7 +378,7 @@ namespace Telerik.Web.UI
             {
                 if (!Bound && MasterTableView.Items.Count == 0 && ViewState["Rows"] != null)
                     foreach (object[] Row in (ArrayList)ViewState["Rows"])
-                        MasterTableView.Items.Add(NewDataItem(MasterTableView.Items.Count, (object[])Row[0], (string[])Row[1], null));
+                        MasterTableView.Items.Add(NewDataItem(MasterTableView.Items.Count, (object[])Row[0], (string[])Row[1]));
                 return MasterTableView.Items;
             }
         }
@@ -480,19 +478,18 @@ namespace Telerik.Web.UI
             {
                 object[] Keys = MasterTableView.DataKeyNames.Select(k => DataBinder.Eval(DataItem, k)).Select(v => v is DBNull ? null : v).ToArray();
                 string[] Texts = Columns.Select(c => c.CellText(DataItem)).ToArray();
-                MasterTableView.Items.Add(NewDataItem(Rows.Count, Keys, Texts, DataItem));
+                MasterTableView.Items.Add(NewDataItem(Rows.Count, Keys, Texts));
                 Rows.Add(new object[] { Keys, Texts });
             }
             ViewState["Rows"] = Rows;
             Bound = true;
         }
 
-        private GridDataItem NewDataItem(int Index, object[] Keys, string[] Texts, object DataItem)
+        private GridDataItem NewDataItem(int Index, object[] Keys, string[] Texts)
         {
             GridDataItem Item = NewItem<GridDataItem>(Index);
             Item.KeyValues = Keys;
             Item.Texts = Texts;
-            Item.DataItem = DataItem;
             return Item;
         }
 
@@ -547,7 +544,7 @@ namespace Telerik.Web.UI
             if (Items.Count == 0)
             {
                 TableRow Empty = new TableRow();
-                Empty.Cells.Add(new TableCell { ColumnSpan = Math.Max(Visible.Length, 1), Text = HttpUtility.HtmlEncode(NoRecordsText ?? "Nenhum registro encontrado.") });
+                Empty.Cells.Add(new TableCell { ColumnSpan = Math.Max(Visible.Length, 1), Text = "Nenhum registro encontrado." });
                 Grid.Rows.Add(Empty);
             }
             if (AllowPaging)

@@ -6,7 +6,6 @@
 <head id="Head1" runat="server">
     <meta charset="utf-8" />
     <title>Transferências - Centro de Custo</title>
-    <link rel="stylesheet" href="../../Styles/Projeto.css" />
     <script type="text/javascript" src="../../Scripts/Projeto.js"></script>
 </head>
 <body>
