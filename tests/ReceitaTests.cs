@@ -124,7 +124,7 @@ public class ReceitaTests
     }
 
     [Fact]
-    public void Grid_lists_the_months_income_newest_first_filters_by_column_and_reopens_a_row()
+    public void Grid_lists_the_months_income_newest_first_filters_by_text_date_and_number_and_reopens_a_row()
     {
         Browser Form = Site.NewBrowser().Get("LancamentoReceitaCCPage.aspx");
         Assert.Equal(6, Form.GridRows().Count);
@@ -134,6 +134,11 @@ public class ReceitaTests
 
         Assert.Equal(new[] { "99,50", "1.000,00" }, Form.GridRows().Select(r => r[3]));
         Assert.All(Form.GridRows(), r => Assert.Equal("João Silva", r[0]));
+        Form.Post("Grid1", "Filter$GridColumn3", "Grid1$flt$GridColumn3=10/11/2026", "Grid1$fltfn$GridColumn3=GreaterThan");
+        Assert.Equal(new[] { "14/11/2026" }, Form.GridRows().Select(r => r[2]));
+        Form.Post("Grid1", "Filter$GridColumn3", "Grid1$fltfn$GridColumn3=NoFilter");
+        Form.Post("Grid1", "Filter$GridColumn4", "Grid1$flt$GridColumn4=99,50", "Grid1$fltfn$GridColumn4=EqualTo");
+        Assert.Equal(new[] { "99,50" }, Form.GridRows().Select(r => r[3]));
         Form.Post("Grid1", "Row$0$GridColumn6");
         Assert.True(Form.Status == 302, Form.Status + " " + Form.Text("labError") + " " + Form.Html);
         Assert.StartsWith("/Finaneiro/CentroCusto/LancamentoReceitaCCPage.aspx?ParamIdLanc=9&", Form.Location);

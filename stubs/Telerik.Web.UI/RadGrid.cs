@@ -100,6 +100,7 @@ namespace Telerik.Web.UI
             set { dataField = value; if (SortExpression == null) SortExpression = value; }
         }
 
+        [TypeConverter(typeof(DataTypeConverter))]
         public Type DataType { get; set; }
         public string DataFormatString { get; set; }
 
@@ -122,6 +123,22 @@ namespace Telerik.Web.UI
     }
 
     public class GridBoundColumn : GridEditableColumn { }
+
+    /// <summary>
+    /// A column's DataType named in the markup, such as "System.DateTime".
+    /// </summary>
+    public class DataTypeConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            return Type.GetType((string)value, true);
+        }
+    }
 
     public class GridButtonColumn : GridColumn
     {

@@ -47,8 +47,8 @@
             <Columns>
                 <telerik:GridBoundColumn UniqueName="GridColumn1" DataField="Nome" HeaderText="Nome" />
                 <telerik:GridBoundColumn UniqueName="GridColumn2" DataField="CAT_NOME" HeaderText="Categoria" />
-                <telerik:GridBoundColumn UniqueName="GridColumn3" DataField="LANC_DATA" HeaderText="Data" DataFormatString="{0:dd/MM/yyyy}" />
-                <telerik:GridBoundColumn UniqueName="GridColumn4" DataField="LANC_VALOR" HeaderText="Valor" DataFormatString="{0:N2}" />
+                <telerik:GridBoundColumn UniqueName="GridColumn3" DataField="LANC_DATA" HeaderText="Data" DataType="System.DateTime" DataFormatString="{0:dd/MM/yyyy}" />
+                <telerik:GridBoundColumn UniqueName="GridColumn4" DataField="LANC_VALOR" HeaderText="Valor" DataType="System.Decimal" DataFormatString="{0:N2}" />
                 <telerik:GridBoundColumn UniqueName="GridColumn5" DataField="forma_pagamento" HeaderText="Forma de pagamento" />
                 <telerik:GridButtonColumn UniqueName="GridColumn6" CommandName="GridColumn6" Text="Editar" />
                 <telerik:GridButtonColumn UniqueName="GridColumn7" CommandName="GridColumn7" Text="Excluir" />
