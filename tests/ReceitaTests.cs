@@ -105,6 +105,21 @@ public class ReceitaTests
     }
 
     [Fact]
+    public void Category_outside_the_picked_group_is_saved_without_a_category_name()
+    {
+        Site.Restoring("TB_LANCAMENTO", () =>
+        {
+            Browser Form = Site.NewBrowser().Get("LancamentoReceitaCCPage.aspx");
+
+            Form.Post("", "", "GC_ID=2", "ComboBox1=2", "CT_ID=1", "ComboBox4=PIX", "RadTextBox2=15", "ComboBox5=3", "Salvar=Salvar");
+
+            Assert.True(Form.Status == 302, Form.Status + " " + Form.Text("labError"));
+            DataRow Row = Site.Dao.Query("SELECT * FROM TB_LANCAMENTO ORDER BY LANC_ID DESC LIMIT 1").Rows[0];
+            Assert.Equal(new object[] { 2L, 2L, DBNull.Value, 15m }, new[] { "GC_ID", "CAT_ID", "CAT_NOME", "LANC_VALOR" }.Select(c => Row[c]));
+        });
+    }
+
+    [Fact]
     public void Edit_through_ParamIdLanc_changes_that_row_only_and_mails_the_update()
     {
         Site.Restoring("TB_LANCAMENTO", () =>

@@ -1041,13 +1041,13 @@ namespace PROJETO.DataPages
                             {
                                 GetGridProvider(Grid).DataProvider.FiltroAtual = "(" + GetGridProvider(Grid).DataProvider.FiltroAtual + ") AND ((" +
                                         Dao.PoeColAspas("TF_CC_ORIGEM") + " = " + Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Decimal, true) + " " + 
-                                        ") and " + Dao.PoeColAspas("TF_CC_DESTINO") + " = " + Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Decimal, true) + ")";
+                                        ") or " + Dao.PoeColAspas("TF_CC_DESTINO") + " = " + Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Decimal, true) + ")";
                             }
                             else
                             {
                                 GetGridProvider(Grid).DataProvider.FiltroAtual = "(" + Dao.PoeColAspas("TF_CC_ORIGEM") + " = " +
                                     Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Decimal, true) + " " +
-                                    ") and " + Dao.PoeColAspas("TF_CC_DESTINO") + " = " +
+                                    ") or " + Dao.PoeColAspas("TF_CC_DESTINO") + " = " +
                                     Dao.ToSql(EnvironmentVariable.LoggedObsUser.ToString(), FieldType.Decimal, true);
                             }
                         }

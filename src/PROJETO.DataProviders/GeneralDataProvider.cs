@@ -77,7 +77,7 @@ namespace PROJETO.DataProviders
             get
             {
                 Locate();
-                return CurrentItem[Alias];
+                return Item[Alias];
             }
         }
 
