@@ -18,7 +18,6 @@ using Telerik.Web.UI;
 
 namespace PROJETO.DataPages
 {
-    //</snippet4>
     public partial class ListaTranferenciaCentroCustoPage : GeneralDataPage
     {
 
@@ -85,23 +84,17 @@ namespace PROJETO.DataPages
         #endregion
 
         #region Methods
-        //<snippet5>
-        //<snippet6>
         protected PROJETO.DataProviders.PrvListaTranferenciaCentroCustoPageProvider PageProvider;
 
-        //</snippet6>
         public override void CreateProvider()
         {
             PageProvider = new PROJETO.DataProviders.PrvListaTranferenciaCentroCustoPageProvider(this);
         }
 
-        //<snippet7>
         private void InitializePageContent()
         {
         }
-        //</snippet7>
 
-        //<snippet8>
         public override void GridRebind()
         {
             this.Grid1.CurrentPageIndex = 0;
@@ -109,13 +102,11 @@ namespace PROJETO.DataPages
             Grid1.Rebind();
 
         }
-        //</snippet8>
 
         #endregion
 
         #region Event Methods
 
-        //<snippet10>
         protected void Grid1_PreRender(object sender, EventArgs e)
         {
 
@@ -136,9 +127,7 @@ namespace PROJETO.DataPages
                 Grid1.ShowHeader = true;
             }
         }
-        //</snippet10>
 
-        //<snippet2>
         protected override void OnInit(EventArgs e)
         {
             this.AjaxPanel = MainAjaxPanel;
@@ -160,9 +149,7 @@ namespace PROJETO.DataPages
                 base.OnInit(e);
             }
         }
-        //</snippet2>
 
-        //<snippet11>
         public override void UpdateItemFromControl(GeneralDataProviderItem Item)
         {
             if (PageState != FormStateEnum.Normal && this.IsPostBack)
@@ -170,9 +157,7 @@ namespace PROJETO.DataPages
             }
             InitializeAlias(Item);
         }
-        //</snippet11>
 
-        //<snippet12>
         public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation)
         {
             GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(this.DataProvider);
@@ -197,28 +182,20 @@ namespace PROJETO.DataPages
                 PageErrors.Add(Item.Errors);
             return Item;
         }
-        //</snippet12>
 
-        //<snippet13>
         public override void DefineMask()
         {
 
         }
-        //</snippet13>
 
-        //<snippet1>
         public override void DefineStartScripts()
         {
         }
-        //</snippet1>
 
-        //<snippet14>
         public override void DisableEnableContros(bool Action)
         {
         }
-        //</snippet14>
 
-        //<snippet15>
         public override void ClearFields(bool ShouldClearFields)
         {
             if (ShouldClearFields)
@@ -229,39 +206,29 @@ namespace PROJETO.DataPages
             else
                 this.DisableEnableContros(true);
         }
-        //</snippet15>
 
-        //<snippet16>
         public override void ShowInitialValues()
         {
         }
-        //</snippet16>
 
-        //<snippet17>
         public override void PageEdit()
         {
         this.DisableEnableContros(true);
             base.PageEdit();
         }
-        //</snippet17>
 
-        //<snippet18>
         public override void ShowFormulas()
         {
             Label1.Text = Label1.Text.Replace("<", "&lt;");
             Label1.Text = Label1.Text.Replace(">", "&gt;");
         }
-        //</snippet18>
 
-        //<snippet20>
         public override void DefinePageContent(GeneralDataProviderItem Item)
         {
             InitializePageContent();
             base.DefinePageContent(Item);
         }
-        //</snippet20>
 
-        //<snippet21>
         public long TF_IDField = default(long);
 
         public string TF_DESCRICAOField = "";
@@ -559,14 +526,12 @@ namespace PROJETO.DataPages
             this.PageProvider.AliasVariables.Add("TF_CC_DESTINOField", this.TF_CC_DESTINOField);
             this.PageProvider.AliasVariables.Add("BasePage", this);
         }
-        //</snippet21>
 
         public override void ExecuteServerCommandRequest(string CommandName, string TargetName, string[] Parameters)
         {
             this.ExecuteLocalCommandRequest(CommandName, TargetName, Parameters);
         }
 
-        //<snippet22>
         public override GeneralDataProviderItem LoadItemFromGridControl(bool EnableValidation, string GridId)
         {
             GeneralDataProviderItem Item = null;
@@ -596,9 +561,7 @@ namespace PROJETO.DataPages
             }
             return Item;
         }
-        //</snippet22>
 
-        //<snippet23>
         public override void setGridPerm()
         {
             if (!PageOperations.AllowInsert)
@@ -616,9 +579,7 @@ namespace PROJETO.DataPages
 
             }
         }
-        //</snippet23>
 
-        //<snippet24>
         protected void Grid1_ItemCreated(object sender, GridItemEventArgs e)
         {
             if (e.Item is GridEditableItem && e.Item.IsInEditMode)
@@ -661,9 +622,7 @@ namespace PROJETO.DataPages
                 GridItemCreatedFinished(sender, e);
             }
         }
-        //</snippet24>
 
-        //<snippet25>
         protected void Grid1_ItemDataBound(object sender, GridItemEventArgs e)
         {
             if ((e.Item is GridPagerItem))
@@ -677,9 +636,7 @@ namespace PROJETO.DataPages
 
             }
         }
-        //</snippet25>
 
-        //<snippet26>
         protected void Grid1_ItemCommand(object source, GridCommandEventArgs e)
         {
             RadGrid Grid = (RadGrid)source;
@@ -820,17 +777,13 @@ namespace PROJETO.DataPages
                 }
             }
         }
-        //</snippet26>
 
-        //<snippet27>
         public override void RefreshOnNavigation()
         {
             this.Grid1.MasterTableView.ClearEditItems();
             this.Grid1.MasterTableView.IsItemInserted = false;
         }
-        //</snippet27>
 
-        //<snippet28>
         protected void Grid_Init(object sender, EventArgs e)
         {
             RadGrid Grid = (RadGrid)sender;
@@ -850,9 +803,7 @@ namespace PROJETO.DataPages
                 }
             }
         }
-        //</snippet28>
 
-        //<snippet29>
         protected void Grid_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
             int totalCount = 0;
@@ -874,9 +825,7 @@ namespace PROJETO.DataPages
             Grid.VirtualItemCount = totalCount;
 
         }
-        //</snippet29>
 
-        //<snippet30>
         protected void Grid_UpdateCommand(object source, GridCommandEventArgs e)
         {
             GridEditableItem Item = (GridEditableItem)e.Item;
@@ -900,9 +849,7 @@ namespace PROJETO.DataPages
 
 
         }
-        //</snippet30>
 
-        //<snippet31>
         protected void Grid_InsertCommand(object source, GridCommandEventArgs e)
         {
             GridEditableItem Item = (GridEditableItem)e.Item;
@@ -923,9 +870,7 @@ namespace PROJETO.DataPages
 
 
         }
-        //</snippet31>
 
-        //<snippet32>
         protected void Grid_DeleteCommand(object source, GridCommandEventArgs e)
         {
             RadGrid Grid = (RadGrid)source;
@@ -938,16 +883,12 @@ namespace PROJETO.DataPages
             else
                 base.PageShow(FormPositioningEnum.Current,true,false,false);
         }
-        //</snippet32>
 
-        //<snippet33>
         public override void DeleteChildItens()
         {
             base.DeleteChildItens();
         }
-        //</snippet33>
 
-        //<snippet34>
         public void DeleteGrid(RadGrid Grid, bool DeleteAllItems, GridEditableItem SingleItem)
         {
             int intitemIndex = 0;
@@ -984,9 +925,7 @@ namespace PROJETO.DataPages
                     break;
             }
         }
-        //</snippet34>
 
-        //<snippet35>
         /// <summary>
         /// Retri  the KeyValue from a child Item table in a Grid, and return a Tuple with this item values
         /// </summary>
@@ -1022,9 +961,7 @@ namespace PROJETO.DataPages
             }
             return new Tuple<Hashtable, Hashtable>(values, keyValues);
         }
-        //</snippet35>
 
-        //<snippet36>
         /// <summary>
         /// Create a auxiliar DataReader filtered for the especific relation inside the DetailGrid
         /// </summary>
@@ -1060,9 +997,7 @@ namespace PROJETO.DataPages
                     }
             }
         }
-        //</snippet36>
 
-        //<snippet37>
         public override PROJETO.DataProviders.GeneralGridProvider GetGridProvider(RadGrid Grid)
         {
             switch (Grid.ID)
@@ -1074,7 +1009,6 @@ namespace PROJETO.DataPages
 
             return null;
         }
-        //</snippet37>
 
         #endregion
 
