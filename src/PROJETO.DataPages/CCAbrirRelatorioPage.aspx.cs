@@ -267,8 +267,8 @@ namespace PROJETO.DataPages
         {
             try
             {
-                    ComboBox1.SelectedValue = EnvironmentVariable.ActualMonth.ToString().ToString();
-                    ComboBox1.Text = PageProvider.ComboBox1Items.Where(p => p.Value == EnvironmentVariable.ActualMonth.ToString().ToString()).FirstOrDefault().Text;
+                    ComboBox1.SelectedValue = EnvironmentVariable.ActualMonth.ToString();
+                    ComboBox1.Text = PageProvider.ComboBox1Items.Where(p => p.Value == EnvironmentVariable.ActualMonth.ToString()).FirstOrDefault().Text;
             }
             catch (System.Exception)
             {
@@ -312,8 +312,8 @@ namespace PROJETO.DataPages
 
             try
             {
-                    ComboBox1.SelectedValue = EnvironmentVariable.ActualMonth.ToString().ToString();
-                    ComboBox1.Text = PageProvider.ComboBox1Items.Where(p => p.Value == EnvironmentVariable.ActualMonth.ToString().ToString()).FirstOrDefault().Text;
+                    ComboBox1.SelectedValue = EnvironmentVariable.ActualMonth.ToString();
+                    ComboBox1.Text = PageProvider.ComboBox1Items.Where(p => p.Value == EnvironmentVariable.ActualMonth.ToString()).FirstOrDefault().Text;
             }
             catch (System.Exception)
             {
@@ -882,14 +882,13 @@ namespace PROJETO.DataPages
 
         protected void ___Button1_OnClick(object sender, EventArgs e)
         {
-            Boolean PageResult = true;
             try
             {
                 if (int.Parse(ParamRel) == 1)
                 {
                     string Url = ResolveUrl("~/Finaneiro/CentroCusto/Pasta/RelCCLancamento.aspx?ParamAno={ParamAno}&ParamMes={ParamMes}&ParamCC={ParamCC}");
-                    Url = Url.Replace("{ParamAno}", Uri.EscapeDataString(RadTextBox1Field.ToString()));
-                    Url = Url.Replace("{ParamMes}", Uri.EscapeDataString(ComboBox1Field.ToString()));
+                    Url = Url.Replace("{ParamAno}", Uri.EscapeDataString(RadTextBox1Field));
+                    Url = Url.Replace("{ParamMes}", Uri.EscapeDataString(ComboBox1Field));
                     Url = Url.Replace("{ParamCC}", EnvironmentVariable.LoggedObsUser.ToString());
                     try
                     {
@@ -902,7 +901,7 @@ namespace PROJETO.DataPages
                             AjaxPanel.ResponseScripts.Add("NavigatePopup('" + Url + "');");
                         }
                     }
-                    catch (System.Exception Ex)
+                    catch (System.Exception)
                     {
                     }
                 }
@@ -910,7 +909,6 @@ namespace PROJETO.DataPages
             }
             catch (System.Exception Ex)
             {
-                PageResult = false;
                 PageErrors.Add("Error", Ex.Message);
                 ShowErrors();
             }
@@ -931,7 +929,6 @@ namespace PROJETO.DataPages
             {
                 AllowFilter = Convert.ToBoolean(allowFilterParam.Value);
             }
-            int itemOffset = Convert.ToInt32(e.Context["ItemsCount"]);
 
             e.EndOfItems = PageProvider.FillCombo(PageProvider.ComboBox1Items, sender as RadComboBox, e.NumberOfItems, e.Text, AllowFilter); 
         }

@@ -228,7 +228,7 @@ namespace PROJETO.DataPages {
         public override void SetStartFilter() {
             try {
                 if ((string.IsNullOrEmpty(this.ParamIdLanc) == false)) {
-                    this.PageProvider.MainProvider.DataProvider.StartFilter = (this.Dao.PoeColAspas("LANC_ID") + (" = " + this.Dao.ToSql(this.ParamIdLanc.ToString(), COMPONENTS.Data.FieldType.Int32, true))) 
+                    this.PageProvider.MainProvider.DataProvider.StartFilter = (this.Dao.PoeColAspas("LANC_ID") + (" = " + this.Dao.ToSql(this.ParamIdLanc, COMPONENTS.Data.FieldType.Int32, true))) 
                                 + " and " + this.Dao.PoeColAspas("CC_ID") + " = " + this.Dao.ToSql(global::PROJETO.EnvironmentVariable.LoggedObsUser.ToString(), COMPONENTS.Data.FieldType.Int32, true);
                 }
                 else {
@@ -481,56 +481,56 @@ namespace PROJETO.DataPages {
         
         public string labelmemVis_Formula937179764() {
             if (this.RadCheckBox2.Checked.Value) {
-                return bool.Parse(false.ToString()) ? "block" : "none";
+                return "none";
             }
             throw new System.Exception();
         }
         
         public string LabMemInv_Formula_16512362() {
             if (!(this.RadCheckBox2.Checked.Value)) {
-                return bool.Parse(true.ToString()) ? "block" : "none";
+                return "block";
             }
             throw new System.Exception();
         }
         
         public string CombMemVis_Formula419148080() {
             if (this.RadCheckBox2.Checked.Value) {
-                return bool.Parse(false.ToString()) ? "block" : "none";
+                return "none";
             }
             throw new System.Exception();
         }
         
         public string CombMemInv_Formula_1438417013() {
             if (!(this.RadCheckBox2.Checked.Value)) {
-                return bool.Parse(true.ToString()) ? "block" : "none";
+                return "block";
             }
             throw new System.Exception();
         }
         
         public string labFavVis_Formula_1277485615() {
             if (!(this.RadCheckBox2.Checked.Value)) {
-                return bool.Parse(false.ToString()) ? "block" : "none";
+                return "none";
             }
             throw new System.Exception();
         }
         
         public string LabFavInv_Formula1008601634() {
             if (this.RadCheckBox2.Checked.Value) {
-                return bool.Parse(true.ToString()) ? "block" : "none";
+                return "block";
             }
             throw new System.Exception();
         }
         
         public string CombFavVis_Formula2013249970() {
             if (!(this.RadCheckBox2.Checked.Value)) {
-                return bool.Parse(false.ToString()) ? "block" : "none";
+                return "none";
             }
             throw new System.Exception();
         }
         
         public string CombFavinv_Formula1259171703() {
             if (this.RadCheckBox2.Checked.Value) {
-                return bool.Parse(true.ToString()) ? "block" : "none";
+                return "block";
             }
             throw new System.Exception();
         }
@@ -597,23 +597,22 @@ namespace PROJETO.DataPages {
         }
         
         public override void ShowInitialValues() {
-            System.Exception ex;
             try {
-                this.RadTextBox1.Text = this.ParamDesc.ToString();
+                this.RadTextBox1.Text = this.ParamDesc;
             }
-            catch (System.Exception internalEx) {
+            catch (System.Exception ) {
             }
             try {
                 this.SelectComboItem(this.GC_ID, this.PageProvider.GC_IDProvider, int.Parse(this.ParamGrupo).ToString());
             }
-            catch (System.Exception internalEx) {
+            catch (System.Exception ) {
                 this.GC_ID.SelectedValue = "";
                 this.GC_ID.Text = "";
             }
             try {
                 this.SelectComboItem(this.ComboBox1, this.PageProvider.ComboBox1Provider, int.Parse(this.ParamCategoria).ToString());
             }
-            catch (System.Exception internalEx) {
+            catch (System.Exception ) {
                 this.ComboBox1.SelectedValue = "";
                 this.ComboBox1.Text = "";
             }
@@ -621,15 +620,15 @@ namespace PROJETO.DataPages {
             try {
                 this.SelectComboItem(this.CT_ID, this.PageProvider.CT_IDProvider, int.Parse(this.ParamConta).ToString());
             }
-            catch (System.Exception internalEx) {
+            catch (System.Exception ) {
                 this.CT_ID.SelectedValue = "";
                 this.CT_ID.Text = "";
             }
             try {
-                this.ComboBox4.SelectedValue = this.ParamForma.ToString();
-                this.ComboBox4.Text = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(this.PageProvider.ComboBox4Items, p => (p.Value == this.ParamForma.ToString()))).Text;
+                this.ComboBox4.SelectedValue = this.ParamForma;
+                this.ComboBox4.Text = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(this.PageProvider.ComboBox4Items, p => (p.Value == this.ParamForma))).Text;
             }
-            catch (System.Exception internalEx) {
+            catch (System.Exception ) {
                 this.ComboBox4.SelectedValue = "";
                 this.ComboBox4.Text = "";
             }
@@ -642,10 +641,10 @@ namespace PROJETO.DataPages {
         
         public override void ShowFormulas() {
             try {
-                this.Label1.Text = System.Convert.ToString(("Lançamento  - Referente ao mês: " 
+                this.Label1.Text = ("Lançamento  - Referente ao mês: " 
                                 + (this.PageProvider.AUX_VV_MESABERTOProvider["Mes"].GetFormattedValue() 
                                 + ("/" 
-                                + int.Parse(this.PageProvider.AUX_VV_MESABERTOProvider["anoReferencia"].GetFormattedValue())))));
+                                + int.Parse(this.PageProvider.AUX_VV_MESABERTOProvider["anoReferencia"].GetFormattedValue()))));
             }
             catch (System.Exception ) {
                 this.Label1.Text = "";
@@ -1314,86 +1313,72 @@ namespace PROJETO.DataPages {
         public string ParamDataRecebido = "";
         
         protected void ___Form1_OnSaveSucceeded(PROJETO.DataProviders.GeneralDataProviderItem Item) {
-            bool success1 = true;
-            Exception MSG;
             try {
                 if (((this.PageState == COMPONENTS.Data.FormStateEnum.Insert) 
                             && global::PROJETO.ServerValidation.CheckNotEmpty(this.id_membroField))) {
-                    success1 = global::EmailComprovanteContribuicaoSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue().ToString(), this.LANC_DATAField.ToString(), this.id_membroField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField.ToString(), "Contribuição");
+                    global::EmailComprovanteContribuicaoSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue(), this.LANC_DATAField.ToString(), this.id_membroField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField, "Contribuição");
                 }
             }
             catch (Exception ex) {
-                success1 = false;
                 this.PageErrors.Add("Error", ex.Message);
                 this.ShowErrors();
             }
-            bool success2 = true;
             try {
                 if ((this.PageState != COMPONENTS.Data.FormStateEnum.Insert)) {
-                    success2 = global::EmailComprovanteContribuicaoSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue().ToString(), this.LANC_DATAField.ToString(), this.id_membroField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField.ToString(), "Contribuição - Atualização");
+                    global::EmailComprovanteContribuicaoSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue(), this.LANC_DATAField.ToString(), this.id_membroField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField, "Contribuição - Atualização");
                 }
             }
             catch (Exception ex) {
-                success2 = false;
                 this.PageErrors.Add("Error", ex.Message);
                 this.ShowErrors();
             }
-            bool success3 = true;
             try {
                 if ((this.PageState == COMPONENTS.Data.FormStateEnum.Insert)) {
-                    success3 = global::EmailComprovanteCorrentistaSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue().ToString(), this.LANC_DATAField.ToString(), this.COR_IDField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField.ToString(), "Contribuição");
+                    global::EmailComprovanteCorrentistaSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue(), this.LANC_DATAField.ToString(), this.COR_IDField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField, "Contribuição");
                 }
             }
             catch (Exception ex) {
-                success3 = false;
                 this.PageErrors.Add("Error", ex.Message);
                 this.ShowErrors();
             }
-            bool success4 = true;
             try {
                 if ((this.PageState != COMPONENTS.Data.FormStateEnum.Insert)) {
-                    success4 = global::EmailComprovanteCorrentistaSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue().ToString(), this.LANC_DATAField.ToString(), this.COR_IDField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField.ToString(), "Contribuição - Atualização");
+                    global::EmailComprovanteCorrentistaSendEmail.Send(this.PageProvider.AUX_TB_CATEGORIAProvider["CAT_NOME"].GetFormattedValue(), this.LANC_DATAField.ToString(), this.COR_IDField.ToString(), this.LANC_VALORField.ToString(), this.forma_pagamentoField, "Contribuição - Atualização");
                 }
             }
             catch (Exception ex) {
-                success4 = false;
                 this.PageErrors.Add("Error", ex.Message);
                 this.ShowErrors();
             }
-            bool success = true;
             try {
                 string query;
                 query = this.ResolveUrl(@"~/Finaneiro/CentroCusto/LancamentoReceitaCCPage.aspx?ParamIdLanc={ParamIdLanc}&ParamCategoria={ParamCategoria}&ParamCentroCusto={ParamCentroCusto}&ParamForma={ParamForma}&ParamConta={ParamConta}&ParamData={ParamData}&ParamDesc={ParamDesc}&ParamGrupo={ParamGrupo}&ParamDataRecebido={ParamDataRecebido}");
                 query = query.Replace("{ParamIdLanc}", "");
                 query = query.Replace("{ParamCategoria}", System.Convert.ToDouble(this.PageProvider.AliasVariables["ParamCategoria"]).ToString());
                 query = query.Replace("{ParamCentroCusto}", System.Convert.ToDouble(this.PageProvider.AliasVariables["ParamCentroCusto"]).ToString());
-                query = query.Replace("{ParamForma}", System.Convert.ToString(this.PageProvider.AliasVariables["ParamForma"]).ToString());
+                query = query.Replace("{ParamForma}", System.Convert.ToString(this.PageProvider.AliasVariables["ParamForma"]));
                 query = query.Replace("{ParamConta}", System.Convert.ToDouble(this.PageProvider.AliasVariables["ParamConta"]).ToString());
                 query = query.Replace("{ParamData}", System.Convert.ToDateTime(this.PageProvider.AliasVariables["ParamData"]).ToString());
-                query = query.Replace("{ParamDesc}", System.Convert.ToString(this.PageProvider.AliasVariables["ParamDesc"]).ToString());
+                query = query.Replace("{ParamDesc}", System.Convert.ToString(this.PageProvider.AliasVariables["ParamDesc"]));
                 query = query.Replace("{ParamGrupo}", System.Convert.ToDouble(this.PageProvider.AliasVariables["ParamGrupo"]).ToString());
                 query = query.Replace("{ParamDataRecebido}", "");
                 try {
                     this.Response.Redirect(query);
                 }
-                catch (Exception ex) {
-                    MSG = ex;
+                catch (Exception ) {
                 }
             }
             catch (Exception ex) {
-                success = false;
                 this.PageErrors.Add("Error", ex.Message);
                 this.ShowErrors();
             }
         }
         
         protected void ___Form1_OnSaveFailed(PROJETO.DataProviders.GeneralDataProviderItem Item) {
-            bool success1 = true;
             try {
                 this.AjaxPanel.Alert("Verifique os campos obrigatórios *");
                 }
             catch (Exception ex) {
-                success1 = false;
                 this.PageErrors.Add("Error", ex.Message);
                 this.ShowErrors();
             }
@@ -1549,13 +1534,13 @@ namespace PROJETO.DataPages {
                 string filter = "";
                 System.Collections.Generic.Dictionary<string, COMPONENTS.Data.FieldBase> fieldList = provider.DataProvider.CreateItemFields();
                 foreach (string key in dataItem.OwnerTableView.DataKeyNames) {
-                    ((System.Collections.IDictionary)(hashTable))[(provider.DataProvider.Item.GetFieldAliasByFieldName(key) != "" ? provider.DataProvider.Item.GetFieldAliasByFieldName(key) : key)] = dataItem.GetDataKeyValue(key);
+                    hashTable[(provider.DataProvider.Item.GetFieldAliasByFieldName(key) != "" ? provider.DataProvider.Item.GetFieldAliasByFieldName(key) : key)] = dataItem.GetDataKeyValue(key);
                     COMPONENTS.Data.FieldBase field = provider.DataProvider.GetFieldByName(fieldList, key);
                     COMPONENTS.Data.FieldType dataType = (field != null ? field.FieldType : COMPONENTS.Data.FieldType.String);
                     if (provider.DataProvider.Item.GetFieldAliasByFieldName(key) != "")
-                        filter += (string.Format("{0} = {1} AND ", this.Dao.PoeColAspas(key), this.Dao.ToSql(((System.Collections.IDictionary)(hashTable))[provider.DataProvider.Item.GetFieldAliasByFieldName(key)].ToString(), dataType)));
+                        filter += (string.Format("{0} = {1} AND ", this.Dao.PoeColAspas(key), this.Dao.ToSql(hashTable[provider.DataProvider.Item.GetFieldAliasByFieldName(key)].ToString(), dataType)));
                     else
-                        filter += (string.Format("{0} = {1} AND ", this.Dao.PoeColAspas(key), this.Dao.ToSql(((System.Collections.IDictionary)(hashTable))[key].ToString(), dataType)));
+                        filter += (string.Format("{0} = {1} AND ", this.Dao.PoeColAspas(key), this.Dao.ToSql(hashTable[key].ToString(), dataType)));
                 }
                 if ((filter.Length > 0)) {
                     if (string.IsNullOrEmpty(provider.DataProvider.FiltroAtual)) {
@@ -1566,10 +1551,8 @@ namespace PROJETO.DataPages {
                     }
                 }
                 provider.SelectItem(this, grid.ID, hashTable);
-                Exception MSG;
                 switch (e.CommandName) {
                     case "GridColumn6":
-                        bool success1 = true;
                         try {
                             string query;
                             query = this.ResolveUrl(@"~/Finaneiro/CentroCusto/LancamentoReceitaCCPage.aspx?ParamIdLanc={ParamIdLanc}&ParamCategoria={ParamCategoria}&ParamCentroCusto={ParamCentroCusto}&ParamForma={ParamForma}&ParamConta={ParamConta}&ParamData={ParamData}&ParamDesc={ParamDesc}&ParamGrupo={ParamGrupo}&ParamDataRecebido={ParamDataRecebido}");
@@ -1585,18 +1568,15 @@ namespace PROJETO.DataPages {
                             try {
                                 this.Response.Redirect(query);
                             }
-                            catch (Exception ex) {
-                                MSG = ex;
+                            catch (Exception ) {
                             }
                         }
                         catch (Exception ex) {
-                            success1 = false;
                             this.PageErrors.Add("Error", ex.Message);
                             this.ShowErrors();
                         }
                         break;
                     case "GridColumn7":
-                        bool success2 = true;
                         try {
                             string query;
                             query = this.ResolveUrl(@"~/Finaneiro/Processos/Processo_Excluir_Lancamento.aspx?ParamLancID={ParamLancID}");
@@ -1604,12 +1584,10 @@ namespace PROJETO.DataPages {
                             try {
                                 this.AjaxPanel.ResponseScripts.Add("Navigate('" + query + "', true, null, { Modal: true, Center: false });");
                             }
-                            catch (Exception ex) {
-                                MSG = ex;
+                            catch (Exception ) {
                             }
                         }
                         catch (Exception ex) {
-                            success2 = false;
                             this.PageErrors.Add("Error", ex.Message);
                             this.ShowErrors();
                         }
@@ -1823,7 +1801,6 @@ namespace PROJETO.DataPages {
             while (((Grid.Items.Count != 0) 
                         && (this.PageErrors.Count == 0))) {
                 for (int i = startDeleteItemIndex; (Grid.MasterTableView.Items.Count > i); i = (i + 1)) {
-                    string gridId = Grid.ID;
                     System.Tuple<System.Collections.Hashtable, System.Collections.Hashtable> values = this.FillGridValues(Grid.MasterTableView.Items[i], Grid);
                     this.GetGridProvider(Grid).DeleteItem(this, Grid.ID, values.Item1, values.Item2);
                     if ((this.GetGridProvider(Grid).PageErrors != null)) this.PageErrors.Add(this.GetGridProvider(Grid).PageErrors);
@@ -1843,7 +1820,7 @@ namespace PROJETO.DataPages {
         
         private System.Tuple<System.Collections.Hashtable, System.Collections.Hashtable> FillGridValues(Telerik.Web.UI.GridEditableItem editableItem, Telerik.Web.UI.RadGrid Grid) {
             System.Collections.Hashtable newValues = new System.Collections.Hashtable();
-            editableItem.OwnerTableView.ExtractValuesFromItem(((System.Collections.IDictionary)(newValues)), editableItem);
+            editableItem.OwnerTableView.ExtractValuesFromItem(newValues, editableItem);
             System.Collections.Hashtable oldValues = ((System.Collections.Hashtable)(newValues.Clone()));
             if (((editableItem is Telerik.Web.UI.GridDataInsertItem == false) 
                         && (editableItem is Telerik.Web.UI.GridEditFormInsertItem == false))) {
@@ -1851,12 +1828,12 @@ namespace PROJETO.DataPages {
                 for (int x = 0; x < gridKeyValue.Length; x += 1) {
                     string aliasSearch = gridKeyValue[x];
                     string gridField = this.GetGridProvider(Grid).DataProvider.Item.Fields.Where(f => f.Value.Name == aliasSearch).Select(f => f.Key).FirstOrDefault();
-                    if ((((System.Collections.IDictionary)(newValues)).Contains(aliasSearch) == false)) ((System.Collections.IDictionary)(newValues)).Add(aliasSearch, editableItem.GetDataKeyValue(aliasSearch));
-                    if ((((System.Collections.IDictionary)(oldValues)).Contains(gridField) == false)) {
-                        ((System.Collections.IDictionary)(oldValues)).Add(gridField, editableItem.GetDataKeyValue(aliasSearch));
+                    if ((newValues.Contains(aliasSearch) == false)) newValues.Add(aliasSearch, editableItem.GetDataKeyValue(aliasSearch));
+                    if ((oldValues.Contains(gridField) == false)) {
+                        oldValues.Add(gridField, editableItem.GetDataKeyValue(aliasSearch));
                     }
                     else {
-                        ((System.Collections.IDictionary)(oldValues))[gridField] = editableItem.GetDataKeyValue(aliasSearch);
+                        oldValues[gridField] = editableItem.GetDataKeyValue(aliasSearch);
                     }
                 }
             }
@@ -1902,7 +1879,6 @@ namespace PROJETO.DataPages {
             bool allowFilter = false;
             if (kvp.Value != null)
                 allowFilter = Convert.ToBoolean(kvp.Value);
-            int itemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
             e.EndOfItems = this.PageProvider.FillCombo(this.PageProvider.GC_IDProvider, sender as Telerik.Web.UI.RadComboBox, e.NumberOfItems, e.Text, allowFilter);
         }
         
@@ -1911,7 +1887,6 @@ namespace PROJETO.DataPages {
             bool allowFilter = false;
             if (kvp.Value != null)
                 allowFilter = Convert.ToBoolean(kvp.Value);
-            int itemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
             Dictionary<string, object> clientFields = (e.Context["ClientFields"] as Dictionary<string, object>);
             e.EndOfItems = this.PageProvider.FillCombo(this.PageProvider.ComboBox1Provider, sender as Telerik.Web.UI.RadComboBox, e.NumberOfItems, e.Text, allowFilter, clientFields);
         }
@@ -1921,7 +1896,6 @@ namespace PROJETO.DataPages {
             bool allowFilter = false;
             if (kvp.Value != null)
                 allowFilter = Convert.ToBoolean(kvp.Value);
-            int itemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
             e.EndOfItems = this.PageProvider.FillCombo(this.PageProvider.CT_IDProvider, sender as Telerik.Web.UI.RadComboBox, e.NumberOfItems, e.Text, allowFilter);
         }
         
@@ -1930,7 +1904,6 @@ namespace PROJETO.DataPages {
             bool allowFilter = false;
             if (kvp.Value != null)
                 allowFilter = Convert.ToBoolean(kvp.Value);
-            int itemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
             e.EndOfItems = this.PageProvider.FillCombo(this.PageProvider.ComboBox4Items, sender as Telerik.Web.UI.RadComboBox, e.NumberOfItems, e.Text, allowFilter);
         }
         
@@ -1939,7 +1912,6 @@ namespace PROJETO.DataPages {
             bool allowFilter = false;
             if (kvp.Value != null)
                 allowFilter = Convert.ToBoolean(kvp.Value);
-            int itemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
             e.EndOfItems = this.PageProvider.FillCombo(this.PageProvider.ComboBox5Provider, sender as Telerik.Web.UI.RadComboBox, e.NumberOfItems, e.Text, allowFilter);
         }
         
@@ -1948,7 +1920,6 @@ namespace PROJETO.DataPages {
             bool allowFilter = false;
             if (kvp.Value != null)
                 allowFilter = Convert.ToBoolean(kvp.Value);
-            int itemsCount = Convert.ToInt32(e.Context["ItemsCount"]);
             e.EndOfItems = this.PageProvider.FillCombo(this.PageProvider.CBCorrentistaProvider, sender as Telerik.Web.UI.RadComboBox, e.NumberOfItems, e.Text, allowFilter);
         }
         

@@ -328,7 +328,7 @@ namespace PROJETO.DataPages
         {
             try
             {
-                Label1.Text = $"Lançamentos  - Referente ao mês: {PageProvider.AUX_VV_MESABERTOProvider["Mes"].GetFormattedValue()}/{int.Parse(PageProvider.AUX_VV_MESABERTOProvider["anoReferencia"].GetFormattedValue())}".ToString();
+                Label1.Text = $"Lançamentos  - Referente ao mês: {PageProvider.AUX_VV_MESABERTOProvider["Mes"].GetFormattedValue()}/{int.Parse(PageProvider.AUX_VV_MESABERTOProvider["anoReferencia"].GetFormattedValue())}";
             }
             catch
             {
@@ -1049,7 +1049,6 @@ namespace PROJETO.DataPages
                     switch (e.CommandName)
                     {
                         case "GridColumn1":
-                            var errorRow = true;
                             try
                             {
                                 if (Convert.ToString(Provider.DataProvider.Item["LANC_TIPO"].GetValue()) != "Transferência")
@@ -1060,7 +1059,7 @@ namespace PROJETO.DataPages
                                     {
                                         this.Response.Redirect(redirectUrl);
                                     }
-                                    catch (Exception ex)
+                                    catch (Exception)
                                     {
                                     }
 
@@ -1068,13 +1067,11 @@ namespace PROJETO.DataPages
                             }
                             catch (Exception errorFields)
                             {
-                                errorRow = false;
                                 PageErrors.Add("Error", errorFields.Message);
                                 ShowErrors();
                             }
                             break;
                         case "GridColumn2":
-                            var errorRow1 = true;
                             try
                             {
                                 string redirectUrl = this.ResolveUrl("~/Finaneiro/Processos/Processo_Excluir_Lancamento.aspx?ParamLancID={ParamLancID}");
@@ -1084,20 +1081,18 @@ namespace PROJETO.DataPages
 
                                     base.AjaxPanel.ResponseScripts.Add("Navigate('" + redirectUrl + "', true, null, { Modal: true, Center: false });");
                                 }
-                                catch (Exception ex)
+                                catch (Exception)
                                 {
                                 }
 
                             }
                             catch (Exception errorFields)
                             {
-                                errorRow1 = false;
                                 PageErrors.Add("Error", errorFields.Message);
                                 ShowErrors();
                             }
                             break;
                         case "GridColumn3":
-                            var errorRow3 = true;
                             try
                             {
                                 if (Convert.ToString(Provider.DataProvider.Item["LANC_TIPO"].GetValue()) == "Receita")
@@ -1110,7 +1105,7 @@ namespace PROJETO.DataPages
 
                                         base.AjaxPanel.ResponseScripts.Add("Navigate('" + redirectUrl + "', true, null, { Modal: true, Center: false });");
                                     }
-                                    catch (Exception ex)
+                                    catch (Exception)
                                     {
                                     }
 
@@ -1118,11 +1113,9 @@ namespace PROJETO.DataPages
                             }
                             catch (Exception errorFields)
                             {
-                                errorRow3 = false;
                                 PageErrors.Add("Error", errorFields.Message);
                                 ShowErrors();
                             }
-                            var errorRow4 = true;
                             try
                             {
                                 if (Convert.ToString(Provider.DataProvider.Item["LANC_TIPO"].GetValue()) == "Despesa")
@@ -1133,7 +1126,7 @@ namespace PROJETO.DataPages
                                     {
                                         base.AjaxPanel.ResponseScripts.Add("Navigate('" + redirectUrl + "', true, null, { Modal: true, Center: false });");
                                     }
-                                    catch (Exception ex)
+                                    catch (Exception)
                                     {
                                     }
 
@@ -1141,7 +1134,6 @@ namespace PROJETO.DataPages
                             }
                             catch (Exception errorFields)
                             {
-                                errorRow4 = false;
                                 PageErrors.Add("Error", errorFields.Message);
                                 ShowErrors();
                             }
@@ -1164,8 +1156,7 @@ namespace PROJETO.DataPages
 
             RadGrid Grid;
             Grid = (RadGrid)sender;
-            RadGrid radGrid = Grid;
-            GridFilterMenu menu = radGrid.FilterMenu;
+            GridFilterMenu menu = Grid.FilterMenu;
             int i = 0;
             while (i < menu.Items.Count)
             {
@@ -1183,7 +1174,6 @@ namespace PROJETO.DataPages
         protected void Grid_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
             int Count = 0;
-            string Ordenacao = "";
             RadGrid Grid = (RadGrid)source;
             InitializeGridData(Grid);
             if (Grid.MasterTableView.SortExpressions.Count > 0)
@@ -1275,7 +1265,6 @@ namespace PROJETO.DataPages
             {
                 for (int iIndex = iPos; iIndex < Grid.MasterTableView.Items.Count; iIndex++)
                 {
-                    string GridId = Grid.ID;
                     Tuple<Hashtable, Hashtable> values = FillGridValues(Grid.MasterTableView.Items[iIndex], Grid);
 
                     GetGridProvider(Grid).DeleteItem(this, Grid.ID, values.Item1, values.Item2);

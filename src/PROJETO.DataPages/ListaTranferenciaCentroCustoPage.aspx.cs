@@ -718,7 +718,6 @@ namespace PROJETO.DataPages
                 {
                     case "GridColumn9":
                         {
-                            Boolean ReturnValue = true;
                             try
                             {
                                 String strQueryString ;
@@ -730,15 +729,12 @@ namespace PROJETO.DataPages
                                 {
                                     AjaxPanel.ResponseScripts.Add("Navigate('" + strQueryString + "', true, null, { Modal: false, Center: false });");
                                 }
-                                catch (Exception ex)
+                                catch (Exception)
                                 {
-                                    Exception exIgnore = ex;
                                 }
                             }
                             catch (Exception ex)
                             {
-                                Exception exIgnore = ex;
-                                ReturnValue = false;
                                 PageErrors.Add("Error", ex.Message);
                                 ShowErrors();
                             }
@@ -747,7 +743,6 @@ namespace PROJETO.DataPages
                         }
                     case "GridColumn10":
                         {
-                            Boolean ReturnValue = true;
                             try
                             {
                                 String strQueryString ;
@@ -759,15 +754,12 @@ namespace PROJETO.DataPages
                                 {
                                     AjaxPanel.ResponseScripts.Add("Navigate('" + strQueryString + "', true, null, { Modal: false, Center: false });");
                                 }
-                                catch (Exception ex)
+                                catch (Exception)
                                 {
-                                    Exception exIgnore = ex;
                                 }
                             }
                             catch (Exception ex)
                             {
-                                Exception exIgnore = ex;
-                                ReturnValue = false;
                                 PageErrors.Add("Error", ex.Message);
                                 ShowErrors();
                             }
@@ -807,7 +799,6 @@ namespace PROJETO.DataPages
         protected void Grid_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
             int totalCount = 0;
-            String Orderby = "";
             RadGrid Grid = (RadGrid)source;
             this.InitializeGridData(Grid);
             if (Grid.MasterTableView.SortExpressions.Count > 0)
@@ -907,7 +898,6 @@ namespace PROJETO.DataPages
             {
                 for (int i = intitemIndex; Grid.MasterTableView.Items.Count > i; i++)
                 {
-                    string id = Grid.ID;
                     Tuple<Hashtable, Hashtable> values = FillGridValues(Grid.MasterTableView.Items[i], Grid);
                     GetGridProvider(Grid).DeleteItem(this, Grid.ID, values.Item1, values.Item2);
                     if (GetGridProvider(Grid).PageErrors != null)

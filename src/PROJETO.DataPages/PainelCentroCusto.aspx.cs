@@ -258,7 +258,7 @@ namespace PROJETO.DataPages {
         /// Show Formulas from All fields on Page
         /// </summary>
         public override void ShowFormulas() { 
-            try {  Label5.Text =  System.Convert.ToString("Valores - Referente ao mês: "+ PageProvider.AUX_VV_MESABERTOProvider["Mes"].GetFormattedValue() + "/"+ int.Parse(PageProvider.AUX_VV_MESABERTOProvider["anoReferencia"].GetFormattedValue())) ;} catch { Label5.Text =  "";}
+            try {  Label5.Text =  "Valores - Referente ao mês: "+ PageProvider.AUX_VV_MESABERTOProvider["Mes"].GetFormattedValue() + "/"+ int.Parse(PageProvider.AUX_VV_MESABERTOProvider["anoReferencia"].GetFormattedValue()) ;} catch { Label5.Text =  "";}
             this.Label5.Text = this.Label5.Text.Replace(System.Double.NaN.ToString(), "");
             this.Label5.Text = this.Label5.Text.Replace("<", "&lt;");
             this.Label5.Text = this.Label5.Text.Replace(">", "&gt;");

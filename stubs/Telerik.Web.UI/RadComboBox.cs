@@ -95,7 +95,7 @@ namespace Telerik.Web.UI
             base.OnPreRender(e);
             if (ItemsRequested != null && Items.Count == 0)
             {
-                Dictionary<string, object> Context = new Dictionary<string, object> { { "ItemsCount", Items.Count } };
+                Dictionary<string, object> Context = new Dictionary<string, object>();
                 if (Attributes["AllowFilter"] != null) Context["AllowFilter"] = Attributes["AllowFilter"];
                 if (!string.IsNullOrEmpty(ClientFields))
                     Context["ClientFields"] = ClientFields.Split(',').Select(f => f.Trim()).ToDictionary(f => f, f => (object)ValueOf(NamingContainer.FindControl(f)));
