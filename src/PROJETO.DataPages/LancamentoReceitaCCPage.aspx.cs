@@ -439,96 +439,96 @@ namespace PROJETO.DataPages {
         }
         
         public override PROJETO.DataProviders.GeneralDataProviderItem LoadItemFromControl(bool EnableValidation) {
-            PROJETO.DataProviders.GeneralDataProviderItem var = this.PageProvider.GetDataProviderItem(this.DataProvider);
+            PROJETO.DataProviders.GeneralDataProviderItem Item = this.PageProvider.GetDataProviderItem(this.DataProvider);
             if ((this.PageState != COMPONENTS.Data.FormStateEnum.Normal)) {
-                var.SetFieldValue(var["LANC_DESCRICAO"], this.RadTextBox1.Text, false);
-                var.SetFieldValue(var["GC_ID"], this.GC_ID.SelectedValue);
-                var.SetFieldValue(var["CAT_ID"], this.ComboBox1.SelectedValue);
+                Item.SetFieldValue(Item["LANC_DESCRICAO"], this.RadTextBox1.Text, false);
+                Item.SetFieldValue(Item["GC_ID"], this.GC_ID.SelectedValue);
+                Item.SetFieldValue(Item["CAT_ID"], this.ComboBox1.SelectedValue);
                 if ((this.DPData.SelectedDate.HasValue == true)) {
-                    var.SetFieldValue(var["LANC_DATA"], this.DPData.SelectedDate.Value.ToString("dd/MM/yyyy"));
+                    Item.SetFieldValue(Item["LANC_DATA"], this.DPData.SelectedDate.Value.ToString("dd/MM/yyyy"));
                 }
                 else {
-                    var.SetFieldValue(var["LANC_DATA"], System.DBNull.Value);
+                    Item.SetFieldValue(Item["LANC_DATA"], System.DBNull.Value);
                 }
-                var.SetFieldValue(var["CT_ID"], this.CT_ID.SelectedValue);
-                var.SetFieldValue(var["forma_pagamento"], this.ComboBox4.SelectedValue);
-                var.SetFieldValue(var["LANC_VALOR"], this.RadTextBox2.Text, false);
+                Item.SetFieldValue(Item["CT_ID"], this.CT_ID.SelectedValue);
+                Item.SetFieldValue(Item["forma_pagamento"], this.ComboBox4.SelectedValue);
+                Item.SetFieldValue(Item["LANC_VALOR"], this.RadTextBox2.Text, false);
                 if ((this.DatePicker2.SelectedDate.HasValue == true)) {
-                    var.SetFieldValue(var["DataRecebido"], this.DatePicker2.SelectedDate.Value.ToString("dd/MM/yyyy"));
+                    Item.SetFieldValue(Item["DataRecebido"], this.DatePicker2.SelectedDate.Value.ToString("dd/MM/yyyy"));
                 }
                 else {
-                    var.SetFieldValue(var["DataRecebido"], System.DBNull.Value);
+                    Item.SetFieldValue(Item["DataRecebido"], System.DBNull.Value);
                 }
-                var.SetFieldValue(var["id_membro"], this.ComboBox5.SelectedValue, true);
-                var.SetFieldValue(var["COR_ID"], this.CBCorrentista.SelectedValue);
-                var.SetFieldValue(var["tipo_ofertante"], this.RadCheckBox2.Checked);
+                Item.SetFieldValue(Item["id_membro"], this.ComboBox5.SelectedValue, true);
+                Item.SetFieldValue(Item["COR_ID"], this.CBCorrentista.SelectedValue);
+                Item.SetFieldValue(Item["tipo_ofertante"], this.RadCheckBox2.Checked);
             }
             else {
-                var = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, PROJETO.DataProviders.FormPositioningEnum.Current);
+                Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, PROJETO.DataProviders.FormPositioningEnum.Current);
             }
             if ((EnableValidation == true)) {
-                this.InitializeAlias(var);
+                this.InitializeAlias(Item);
                 if ((this.PageState == COMPONENTS.Data.FormStateEnum.Insert)) {
                     this.FillAuxiliarTables();
                 }
-                this.PageProvider.Validate(var);
+                this.PageProvider.Validate(Item);
             }
-            if ((var != null)) {
-                this.PageErrors.Add(var.Errors);
+            if ((Item != null)) {
+                this.PageErrors.Add(Item.Errors);
             }
-            return var;
+            return Item;
         }
         
-        public string labelmemVis_Formula937179764() {
+        public string labelmemVis_Formula() {
             if (this.RadCheckBox2.Checked.Value) {
                 return "none";
             }
             throw new System.Exception();
         }
         
-        public string LabMemInv_Formula_16512362() {
+        public string LabMemInv_Formula() {
             if (!(this.RadCheckBox2.Checked.Value)) {
                 return "block";
             }
             throw new System.Exception();
         }
         
-        public string CombMemVis_Formula419148080() {
+        public string CombMemVis_Formula() {
             if (this.RadCheckBox2.Checked.Value) {
                 return "none";
             }
             throw new System.Exception();
         }
         
-        public string CombMemInv_Formula_1438417013() {
+        public string CombMemInv_Formula() {
             if (!(this.RadCheckBox2.Checked.Value)) {
                 return "block";
             }
             throw new System.Exception();
         }
         
-        public string labFavVis_Formula_1277485615() {
+        public string labFavVis_Formula() {
             if (!(this.RadCheckBox2.Checked.Value)) {
                 return "none";
             }
             throw new System.Exception();
         }
         
-        public string LabFavInv_Formula1008601634() {
+        public string LabFavInv_Formula() {
             if (this.RadCheckBox2.Checked.Value) {
                 return "block";
             }
             throw new System.Exception();
         }
         
-        public string CombFavVis_Formula2013249970() {
+        public string CombFavVis_Formula() {
             if (!(this.RadCheckBox2.Checked.Value)) {
                 return "none";
             }
             throw new System.Exception();
         }
         
-        public string CombFavinv_Formula1259171703() {
+        public string CombFavinv_Formula() {
             if (this.RadCheckBox2.Checked.Value) {
                 return "block";
             }
@@ -694,42 +694,42 @@ namespace PROJETO.DataPages {
             }
             this.TXTMes.Text = this.TXTMes.Text.Replace(double.NaN.ToString(), "");
             try {
-                this.Label26.Style["display"] = this.labelmemVis_Formula937179764();
+                this.Label26.Style["display"] = this.labelmemVis_Formula();
             }
             catch (System.Exception ) {
             }
             try {
-                this.Label26.Style["display"] = this.LabMemInv_Formula_16512362();
+                this.Label26.Style["display"] = this.LabMemInv_Formula();
             }
             catch (System.Exception ) {
             }
             try {
-                this.ComboBox5.Style["display"] = this.CombMemVis_Formula419148080();
+                this.ComboBox5.Style["display"] = this.CombMemVis_Formula();
             }
             catch (System.Exception ) {
             }
             try {
-                this.ComboBox5.Style["display"] = this.CombMemInv_Formula_1438417013();
+                this.ComboBox5.Style["display"] = this.CombMemInv_Formula();
             }
             catch (System.Exception ) {
             }
             try {
-                this.Label10.Style["display"] = this.labFavVis_Formula_1277485615();
+                this.Label10.Style["display"] = this.labFavVis_Formula();
             }
             catch (System.Exception ) {
             }
             try {
-                this.Label10.Style["display"] = this.LabFavInv_Formula1008601634();
+                this.Label10.Style["display"] = this.LabFavInv_Formula();
             }
             catch (System.Exception ) {
             }
             try {
-                this.CBCorrentista.Style["display"] = this.CombFavVis_Formula2013249970();
+                this.CBCorrentista.Style["display"] = this.CombFavVis_Formula();
             }
             catch (System.Exception ) {
             }
             try {
-                this.CBCorrentista.Style["display"] = this.CombFavinv_Formula1259171703();
+                this.CBCorrentista.Style["display"] = this.CombFavinv_Formula();
             }
             catch (System.Exception ) {
             }
@@ -747,10 +747,10 @@ namespace PROJETO.DataPages {
             catch (System.Exception ) {
                 this.RadTextBox1.Text = "";
             }
-            string database;
+            string databaseValue;
             try {
-                database = Item["GC_ID"].GetFormattedValue();
-                this.SelectComboItem(this.GC_ID, this.PageProvider.GC_IDProvider, database);
+                databaseValue = Item["GC_ID"].GetFormattedValue();
+                this.SelectComboItem(this.GC_ID, this.PageProvider.GC_IDProvider, databaseValue);
                 this.GC_ID.Attributes.Add("AllowFilter", "False");
             }
             catch (System.Exception ) {
@@ -758,8 +758,8 @@ namespace PROJETO.DataPages {
                 this.GC_ID.Text = "";
             }
             try {
-                database = Item["CAT_ID"].GetFormattedValue();
-                this.SelectComboItem(this.ComboBox1, this.PageProvider.ComboBox1Provider, database);
+                databaseValue = Item["CAT_ID"].GetFormattedValue();
+                this.SelectComboItem(this.ComboBox1, this.PageProvider.ComboBox1Provider, databaseValue);
                 this.ComboBox1.Attributes.Add("AllowFilter", "False");
             }
             catch (System.Exception ) {
@@ -778,8 +778,8 @@ namespace PROJETO.DataPages {
                 this.DPData.SelectedDate = null;
             }
             try {
-                database = Item["CT_ID"].GetFormattedValue();
-                this.SelectComboItem(this.CT_ID, this.PageProvider.CT_IDProvider, database);
+                databaseValue = Item["CT_ID"].GetFormattedValue();
+                this.SelectComboItem(this.CT_ID, this.PageProvider.CT_IDProvider, databaseValue);
                 this.CT_ID.Attributes.Add("AllowFilter", "False");
             }
             catch (System.Exception ) {
@@ -787,8 +787,8 @@ namespace PROJETO.DataPages {
                 this.CT_ID.Text = "";
             }
             try {
-                database = Item["forma_pagamento"].GetFormattedValue();
-                global::RadComboBoxDataItem item = global::PROJETO.Utility.FindComboBoxItem(this.PageProvider.ComboBox4Items, database);
+                databaseValue = Item["forma_pagamento"].GetFormattedValue();
+                global::RadComboBoxDataItem item = global::PROJETO.Utility.FindComboBoxItem(this.PageProvider.ComboBox4Items, databaseValue);
                 this.ComboBox4.Text = item.Text;
                 this.ComboBox4.SelectedValue = item.Value;
                 this.ComboBox4.Attributes.Add("AllowFilter", "False");
@@ -820,8 +820,8 @@ namespace PROJETO.DataPages {
                 this.DatePicker2.SelectedDate = null;
             }
             try {
-                database = Item["id_membro"].GetFormattedValue();
-                this.SelectComboItem(this.ComboBox5, this.PageProvider.ComboBox5Provider, database);
+                databaseValue = Item["id_membro"].GetFormattedValue();
+                this.SelectComboItem(this.ComboBox5, this.PageProvider.ComboBox5Provider, databaseValue);
                 this.ComboBox5.Attributes.Add("AllowFilter", "False");
             }
             catch (System.Exception ) {
@@ -829,8 +829,8 @@ namespace PROJETO.DataPages {
                 this.ComboBox5.Text = "";
             }
             try {
-                database = Item["COR_ID"].GetFormattedValue();
-                this.SelectComboItem(this.CBCorrentista, this.PageProvider.CBCorrentistaProvider, database);
+                databaseValue = Item["COR_ID"].GetFormattedValue();
+                this.SelectComboItem(this.CBCorrentista, this.PageProvider.CBCorrentistaProvider, databaseValue);
                 this.CBCorrentista.Attributes.Add("AllowFilter", "False");
             }
             catch (System.Exception ) {

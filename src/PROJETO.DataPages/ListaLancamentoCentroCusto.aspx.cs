@@ -1018,9 +1018,9 @@ namespace PROJETO.DataPages
 
                     if (e.CommandArgument != null && e.CommandArgument.ToString() != "")
                     {
-                        int ItemChechedIndex = 0;
-                        if (int.TryParse(e.CommandArgument.ToString(), out ItemChechedIndex))
-                            ItemChecked = e.Item.OwnerTableView.Items[ItemChechedIndex];
+                        int ItemCheckedIndex = 0;
+                        if (int.TryParse(e.CommandArgument.ToString(), out ItemCheckedIndex))
+                            ItemChecked = e.Item.OwnerTableView.Items[ItemCheckedIndex];
                     }
 
                     ItemChecked.ExtractValues(DataKeyValues);

@@ -917,7 +917,7 @@ namespace PROJETO.DataPages
         }
 
         /// <summary>
-        /// Retri  the KeyValue from a child Item table in a Grid, and return a Tuple with this item values
+        /// Retrieve the KeyValue from a child Item table in a Grid, and return a Tuple with this item values
         /// </summary>
         /// <param name="editableItem">The item to reference the values</param>
         /// <param name="Grid">The parent Grid of the item</param>
