@@ -91,6 +91,20 @@ public class ReceitaTests
     }
 
     [Fact]
+    public void Saving_carries_the_forms_parameters_on_to_the_next_form()
+    {
+        Site.Restoring("TB_LANCAMENTO", () =>
+        {
+            Browser Form = Site.NewBrowser().Get("LancamentoReceitaCCPage.aspx?ParamDesc=Oferta%20%26%20culto%20%232&ParamGrupo=1");
+
+            Form.Post("", "", "ComboBox1=2", "CT_ID=2", "ComboBox4=PIX", "RadTextBox2=5", "ComboBox5=2", "Salvar=Salvar");
+
+            Assert.Contains("&ParamDesc=Oferta%20%26%20culto%20%232&ParamGrupo=1&", Form.Location);
+            Assert.Contains("value=\"Oferta &amp; culto #2\" name=\"RadTextBox1\"", Form.Get(Form.Location).Html);
+        });
+    }
+
+    [Fact]
     public void Empty_valor_saves_nothing_and_answers_with_the_error_and_the_alert()
     {
         long Count = (long)Site.Dao.Scalar("SELECT COUNT(*) FROM TB_LANCAMENTO");

@@ -1356,10 +1356,10 @@ namespace PROJETO.DataPages {
                 query = query.Replace("{ParamIdLanc}", "");
                 query = query.Replace("{ParamCategoria}", System.Convert.ToDouble(this.PageProvider.AliasVariables["ParamCategoria"]).ToString());
                 query = query.Replace("{ParamCentroCusto}", System.Convert.ToDouble(this.PageProvider.AliasVariables["ParamCentroCusto"]).ToString());
-                query = query.Replace("{ParamForma}", System.Convert.ToString(this.PageProvider.AliasVariables["ParamForma"]));
+                query = query.Replace("{ParamForma}", System.Uri.EscapeDataString(System.Convert.ToString(this.PageProvider.AliasVariables["ParamForma"])));
                 query = query.Replace("{ParamConta}", System.Convert.ToDouble(this.PageProvider.AliasVariables["ParamConta"]).ToString());
-                query = query.Replace("{ParamData}", System.Convert.ToDateTime(this.PageProvider.AliasVariables["ParamData"]).ToString());
-                query = query.Replace("{ParamDesc}", System.Convert.ToString(this.PageProvider.AliasVariables["ParamDesc"]));
+                query = query.Replace("{ParamData}", System.Uri.EscapeDataString(System.Convert.ToDateTime(this.PageProvider.AliasVariables["ParamData"]).ToString()));
+                query = query.Replace("{ParamDesc}", System.Uri.EscapeDataString(System.Convert.ToString(this.PageProvider.AliasVariables["ParamDesc"])));
                 query = query.Replace("{ParamGrupo}", System.Convert.ToDouble(this.PageProvider.AliasVariables["ParamGrupo"]).ToString());
                 query = query.Replace("{ParamDataRecebido}", "");
                 try {
